@@ -97,7 +97,7 @@ public class Final_Scene : MonoBehaviour {
                 // The button itself is cloned, made draggable, stripped of its click handler and
                 // drawn above the scene at sorting order 100; each pick adds another copy.
                 GameObject Rect = (GameObject)Instantiate(gm);
-                Rect.AddComponent<Drag>();
+                Rect.AddComponent<DragShake>();
                 Rect.GetComponent<tk2dButton>().enabled = false;
                 Rect.GetComponent<Renderer>().sortingOrder = 100;
                 Rect.transform.SetParent(GameObject.Find("Clone_Obj").transform);
@@ -108,7 +108,7 @@ public class Final_Scene : MonoBehaviour {
 			Partical_Play();
 			yield return new WaitForSeconds(0.1f);	
 			GameObject Rect = (GameObject)Instantiate(gm);
-			Rect.AddComponent<Drag>();
+			Rect.AddComponent<DragShake>();
 			Rect.GetComponent<tk2dButton>(). enabled = false;
 			Rect.GetComponent<Renderer>().sortingOrder = 100;
 			Rect.transform.SetParent(GameObject.Find("Clone_Obj").transform);

@@ -1,0 +1,4 @@
+// Stand-in for SimpleJSON: NotificationManager only names the namespace.
+namespace SimpleJSON
+{
+}
