@@ -162,8 +162,13 @@ public class Egg_Fried : MonoBehaviour
     {
         SetUpEvents();
     }
+    void OnDisable()
+    {
+        ConsoliAds.onRewardedVideoAdCompletedEvent -= onRewardedVideoCompleted;
+    }
     /// <summary>
-    /// Runs on every OnEnable. Each call adds the handler to the ConsoliAds completion event.
+    /// Runs on every OnEnable and adds the handler to the ConsoliAds completion event; OnDisable
+    /// takes it off, so a left scene is not called.
     /// </summary>
     public void SetUpEvents()
     {

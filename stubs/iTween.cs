@@ -105,7 +105,7 @@ public class iTween : MonoBehaviour
 				time = (float)Math.Sqrt (d.x * d.x + d.y * d.y + d.z * d.z) / Convert.ToSingle (args ["speed"]);
 		}
 		elapsed += Time.deltaTime;
-		float p = time > 0 ? Math.Min (elapsed / time, 1f) : 1f;
+		float p = elapsed < time - 1e-4f ? elapsed / time : 1f;
 		if (kind == "punch")
 			transform.localScale = Mix (from, from + to, (float)(Math.Sin (p * Math.PI * 4) * (1 - p)));
 		else if (kind == "shake")
