@@ -8,9 +8,14 @@ using UnityEngine;
 /// </summary>
 public static class Program
 {
-	static void Player (string action)
+	/// <summary>
+	/// Clicks the object as a player would, then waits.
+	/// </summary>
+	static void Click (string action, string name, float thenWait)
 	{
-		Console.WriteLine ("-- the player " + action);
+		Console.WriteLine ("-- the player clicks " + action);
+		Host.Click (GameObject.Find (name));
+		Host.Run (thenWait);
 	}
 
 	public static void Main ()
@@ -21,20 +26,12 @@ public static class Program
 			("Making_Shake", unvisited), ("Shake_Add_In_Glass", unvisited), ("Final_Scene", unvisited), ("Store_Scene", unvisited));
 		Host.Load (0);
 		Host.Run (6);
-		Player ("presses Play");
+		Console.WriteLine ("-- the player presses Play");
 		GameObject.Find ("MainMenu").SendMessage ("onBtnEvents", 2);
 		Host.Run (2);
-		Player ("clicks the oil bottle");
-		Host.Click (GameObject.Find ("IMG_OIL_Botal"));
-		Host.Run (5);
-		Player ("clicks the egg");
-		Host.Click (GameObject.Find ("IMG_EGG"));
-		Host.Run (1);
-		Player ("clicks the spoon");
-		Host.Click (GameObject.Find ("IMG_SPOON"));
-		Host.Run (4);
-		Player ("clicks Next");
-		Host.Click (GameObject.Find ("Btn_Next"));
-		Host.Run (1);
+		Click ("the oil bottle", "IMG_OIL_Botal", 5);
+		Click ("the egg", "IMG_EGG", 1);
+		Click ("the spoon", "IMG_SPOON", 4);
+		Click ("Next", "Btn_Next", 1);
 	}
 }

@@ -108,13 +108,12 @@ public static class Scenes
 		scene.Pan = Make ("Pan");
 		scene.Egg_In_Pan = Make ("Egg_In_Pan");
 		scene.Egg_In_Pan.AddComponent<tk2dSpriteAnimator> ();
-		scene.Egg_In_Pan.AddComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
-		scene.Egg_In_Pan.AddComponent<FadeOut> ().enabled = false;
-		GameObject oil = Make ("IMG_OILSPREAD");
-		oil.AddComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
-		FadeOut fade = oil.AddComponent<FadeOut> ();
-		fade.enabled = false;
-		fade.time = fade.alphaVal = scene.Egg_In_Pan.GetComponent<FadeOut> ().time = scene.Egg_In_Pan.GetComponent<FadeOut> ().alphaVal = 1;
+		foreach (GameObject hidden in new[] { scene.Egg_In_Pan, Make ("IMG_OILSPREAD") }) {
+			hidden.AddComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
+			FadeOut fade = hidden.AddComponent<FadeOut> ();
+			fade.enabled = false;
+			fade.time = fade.alphaVal = 1;
+		}
 		Make ("IMG_OILDROP", 0.5f, 0.3f).AddComponent<SpriteRenderer> ().enabled = false;
 		Tool ("IMG_OIL_Botal", -1.5f, 2, controller, "On_OilBotal_Click", true);
 		Tool ("IMG_EGG", 1.5f, 2, controller, "On_Egg_Click", false);

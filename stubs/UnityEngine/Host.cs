@@ -183,12 +183,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The object of the nearest enabled collider under the pointer, z left aside.
+		/// The object of the nearest enabled collider under the pointer, z left aside; nothing off the
+		/// screen is hit.
 		/// </summary>
 		internal static GameObject Hit ()
 		{
 			Vector3 p = Camera.main.ScreenToWorldPoint (pointer);
 			GameObject hit = null;
+			if (pointer.x < 0 || pointer.x > Screen.width || pointer.y < 0 || pointer.y > Screen.height)
+				return null;
 			foreach (GameObject g in objects) {
 				Collider c = g.GetComponent<Collider> ();
 				if (c == null || !c.enabled || !g.activeInHierarchy)
