@@ -16,6 +16,29 @@ public static class Scenes
 		return g;
 	}
 
+	/// <summary>
+	/// An object that the scene shows later.
+	/// </summary>
+	public static GameObject Hidden (string name, float x = 0, float y = 0)
+	{
+		GameObject g = Make (name, x, y);
+		g.SetActive (false);
+		return g;
+	}
+
+	/// <summary>
+	/// A transparent sprite whose FadeOut, switched on later, shows it over one second.
+	/// </summary>
+	public static GameObject Faded (string name)
+	{
+		GameObject g = Make (name);
+		g.AddComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
+		FadeOut fade = g.AddComponent<FadeOut> ();
+		fade.enabled = false;
+		fade.time = fade.alphaVal = 1;
+		return g;
+	}
+
 	public static GameObject Button (string name, float x, float y, GameObject target, string message, GameObject parent = null)
 	{
 		GameObject g = Make (name, x, y, parent);
@@ -106,14 +129,9 @@ public static class Scenes
 		scene.failDialogSprite = new Sprite { name = "video_not_available" };
 		scene.watchDialogSprite = new Sprite { name = "watch_video" };
 		scene.Pan = Make ("Pan");
-		scene.Egg_In_Pan = Make ("Egg_In_Pan");
+		scene.Egg_In_Pan = Faded ("Egg_In_Pan");
 		scene.Egg_In_Pan.AddComponent<tk2dSpriteAnimator> ();
-		foreach (GameObject hidden in new[] { scene.Egg_In_Pan, Make ("IMG_OILSPREAD") }) {
-			hidden.AddComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
-			FadeOut fade = hidden.AddComponent<FadeOut> ();
-			fade.enabled = false;
-			fade.time = fade.alphaVal = 1;
-		}
+		Faded ("IMG_OILSPREAD");
 		Make ("IMG_OILDROP", 0.5f, 0.3f).AddComponent<SpriteRenderer> ().enabled = false;
 		Tool ("IMG_OIL_Botal", -1.5f, 2, controller, "On_OilBotal_Click", true);
 		Tool ("IMG_EGG", 1.5f, 2, controller, "On_Egg_Click", false);
@@ -130,10 +148,8 @@ public static class Scenes
 		scene.failDialogSprite = new Sprite { name = "video_not_available" };
 		scene.watchDialogSprite = new Sprite { name = "watch_video" };
 		scene.Btn_Machine = Tool ("Btn_Machine", 0, 1, controller, "On_MachineBtn_Click", true);
-		scene.toat1 = Make ("toast1", -1, 0);
-		scene.toat2 = Make ("toast2", 1, 0);
-		scene.toat1.SetActive (false);
-		scene.toat2.SetActive (false);
+		scene.toat1 = Hidden ("toast1", -1, 0);
+		scene.toat2 = Hidden ("toast2", 1, 0);
 		scene.Spoon1 = Button ("IMG_SPOON_1", -2, -1.5f, controller, "SpoonEffect");
 		scene.Spoon2 = Button ("IMG_SPOON_2", 2, -1.5f, controller, "SpoonEffect");
 		NextAndBack (controller);

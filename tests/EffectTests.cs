@@ -12,16 +12,6 @@ public class EffectTests
 		Assert.InRange (actual, expected - within, expected + within);
 	}
 
-	/// <summary>
-	/// An inactive object, so that fields can be set before its components wake.
-	/// </summary>
-	static GameObject Asleep (string name, float x = 0, float y = 0)
-	{
-		GameObject g = Make (name, x, y);
-		g.SetActive (false);
-		return g;
-	}
-
 	[Fact]
 	public void FadeIn_lowers_the_alpha_and_hides_the_help_screen_FadeOut_raises_it_and_FadeInPulse_pulses_until_destroyed ()
 	{
@@ -32,7 +22,7 @@ public class EffectTests
 		Game.Sprite ("out", 0, 0, 0).GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 		FadeOut fadeOut = Game.Find ("out").AddComponent<FadeOut> ();
 		fadeOut.time = fadeOut.alphaVal = 1;
-		GameObject pulse = Asleep ("pulse");
+		GameObject pulse = Hidden ("pulse");
 		pulse.AddComponent<tk2dSprite> ();
 		pulse.AddComponent<FadeInPulse> ().time = 2;
 		pulse.SetActive (true);
@@ -267,7 +257,7 @@ public class EffectTests
 	{
 		Game.Start ();
 		Make ("orientation").AddComponent<ScreenOrientationScript> ().screenOrientation = ScreenOrientation.LandscapeLeft;
-		GameObject sparks = Asleep ("sparks");
+		GameObject sparks = Hidden ("sparks");
 		sparks.AddComponent<ParticleSystem> ();
 		Make ("child", 0, 0, sparks).AddComponent<ParticleSystem> ();
 		sparks.AddComponent<CFX_ShurikenThreadFix> ();

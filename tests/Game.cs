@@ -83,13 +83,6 @@ public static class Game
 		return panel;
 	}
 
-	static GameObject Hidden (string name, float x = 0, float y = 0)
-	{
-		GameObject g = Make (name, x, y);
-		g.SetActive (false);
-		return g;
-	}
-
 	static void Making_Dough ()
 	{
 		Basics ("spark", "egg_breaking", "blend", "completion_sound", "male_nice_job");
@@ -105,13 +98,8 @@ public static class Game
 		Tool ("IMG_EGG", 2, -2, controller, "On_Egg_Click", false);
 		Button ("MIXER", 20, 20, controller, "On_mixer_Click");
 		Make ("MIXER_Ani", 20, 20, Find ("MIXER")).AddComponent<tk2dSpriteAnimator> ();
-		for (int i = 1; i <= 3; i++) {
-			Make ("Effect" + i).AddComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
-			FadeOut fade = Find ("Effect" + i).AddComponent<FadeOut> ();
-			fade.enabled = false;
-			fade.time = 1;
-			fade.alphaVal = 1;
-		}
+		for (int i = 1; i <= 3; i++)
+			Faded ("Effect" + i);
 		NextAndBack (controller);
 	}
 

@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine's built-in components (UnityEngine): they keep the state that the
 // scripts set and read; nothing is drawn, simulated or heard.
+using System.Linq;
+
 namespace UnityEngine
 {
 	public class Renderer : Component
@@ -101,10 +103,8 @@ namespace UnityEngine
 
 		public static Camera main {
 			get {
-				foreach (GameObject g in Host.objects)
-					if (g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera> () != null && g.GetComponent<Camera> ().enabled)
-						return g.GetComponent<Camera> ();
-				return null;
+				return Host.objects.Where (g => g.tag == "MainCamera" && g.activeInHierarchy).Select (g => g.GetComponent<Camera> ())
+					.FirstOrDefault (c => c != null && c.enabled);
 			}
 		}
 
@@ -113,9 +113,22 @@ namespace UnityEngine
 		/// </summary>
 		public Vector3 ScreenToWorldPoint (Vector3 p)
 		{
-			float unit = 2 * orthographicSize / Screen.height;
 			Vector3 c = transform.position;
-			return new Vector3 (c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z + p.z);
+			return new Vector3 (c.x + (p.x - Screen.width / 2f) * PixelSize, c.y + (p.y - Screen.height / 2f) * PixelSize, c.z + p.z);
 		}
+
+		/// <summary>
+		/// The screen point in pixels over a world point, for the host's pointer.
+		/// </summary>
+		internal Vector3 WorldToScreenPoint (float x, float y)
+		{
+			Vector3 c = transform.position;
+			return new Vector3 ((x - c.x) / PixelSize + Screen.width / 2f, (y - c.y) / PixelSize + Screen.height / 2f, 0);
+		}
+
+		/// <summary>
+		/// World units a pixel.
+		/// </summary>
+		float PixelSize { get { return 2 * orthographicSize / Screen.height; } }
 	}
 }

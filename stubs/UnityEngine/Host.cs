@@ -43,11 +43,8 @@ namespace UnityEngine
 		/// </summary>
 		public static void Start (params (string name, Action build)[] buildOrder)
 		{
-			foreach (GameObject g in objects.ToList ())
-				if (g.transform.parent == null)
-					Kill (g);
+			Unload ();
 			routines.Clear ();
-			destroyQueue.Clear ();
 			PlayerPrefs.values.Clear ();
 			Log.Clear ();
 			Errors.Clear ();
@@ -66,10 +63,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Load (int index)
 		{
-			foreach (GameObject g in objects.ToList ())
-				if (g.transform.parent == null)
-					Kill (g);
-			destroyQueue.Clear ();
+			Unload ();
 			level = index;
 			Say ("Level " + index + " loaded: " + levels [index].Key);
 			levels [index].Value ();
@@ -77,7 +71,23 @@ namespace UnityEngine
 
 		public static void Load (string name)
 		{
-			Load (levels.ToList ().FindIndex (l => l.Key == name));
+			Load (IndexOf (name));
+		}
+
+		internal static int IndexOf (string levelName)
+		{
+			return Array.FindIndex (levels, l => l.Key == levelName);
+		}
+
+		/// <summary>
+		/// Destroys the current scene's objects, and what was to be destroyed with them.
+		/// </summary>
+		static void Unload ()
+		{
+			foreach (GameObject g in objects.ToList ())
+				if (g.transform.parent == null)
+					Kill (g);
+			destroyQueue.Clear ();
 		}
 
 		/// <summary>
@@ -102,12 +112,13 @@ namespace UnityEngine
 				pressed = null;
 			} else if (held)
 				Send (pressed, "OnMouseDrag");
-			foreach (MonoBehaviour b in Behaviours ())
+			List<MonoBehaviour> behaviours = Behaviours ();
+			foreach (MonoBehaviour b in behaviours)
 				if (!b.started && b.enabled) {
 					b.started = true;
 					Call (b, "Start");
 				}
-			foreach (MonoBehaviour b in Behaviours ())
+			foreach (MonoBehaviour b in behaviours)
 				if (b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
 					Call (b, "Update");
 			foreach (Routine r in routines.ToList ())
@@ -138,9 +149,7 @@ namespace UnityEngine
 
 		public static void Move (float x, float y)
 		{
-			Camera camera = Camera.main;
-			float unit = 2 * camera.orthographicSize / Screen.height;
-			pointer = new Vector3 ((x - camera.transform.position.x) / unit + Screen.width / 2f, (y - camera.transform.position.y) / unit + Screen.height / 2f, 0);
+			pointer = Camera.main.WorldToScreenPoint (x, y);
 		}
 
 		public static void Release ()

@@ -2,7 +2,6 @@
 // random numbers, the log, PlayerPrefs kept in memory, the screen, levels, and the Android bridge,
 // which only writes the Java calls it would make.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -125,7 +124,7 @@ namespace UnityEngine
 
 		public static void LoadLevel (string name)
 		{
-			Host.nextLevel = Host.levels.ToList ().FindIndex (level => level.Key == name);
+			Host.nextLevel = Host.IndexOf (name);
 		}
 
 		public static int loadedLevel { get { return Host.level; } }
