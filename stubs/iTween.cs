@@ -61,7 +61,7 @@ public class iTween : MonoBehaviour
 	public static void Stop (GameObject target)
 	{
 		foreach (iTween tween in target.components.OfType<iTween> ().ToList ())
-			tween.Kill ();
+			Host.Kill (tween);
 	}
 
 	/// <summary>
@@ -70,18 +70,12 @@ public class iTween : MonoBehaviour
 	static void Launch (GameObject target, Hashtable args, string kind)
 	{
 		foreach (iTween running in target.components.OfType<iTween> ().Where (t => t.kind == kind).ToList ())
-			running.Kill ();
+			Host.Kill (running);
 		iTween tween = target.AddComponent<iTween> ();
 		tween.kind = kind;
 		tween.args = args;
 		tween.time = args.Contains ("time") ? Convert.ToSingle (args ["time"]) : 1f;
 		tween.delay = args.Contains ("delay") ? Convert.ToSingle (args ["delay"]) : 0f;
-	}
-
-	void Kill ()
-	{
-		destroyed = true;
-		gameObject.components.Remove (this);
 	}
 
 	void Update ()
@@ -123,7 +117,7 @@ public class iTween : MonoBehaviour
 			return;
 		LoopType loop = args.Contains ("looptype") ? (LoopType)args ["looptype"] : LoopType.none;
 		if (loop == LoopType.none) {
-			Kill ();
+			Host.Kill (this);
 			if (args.Contains ("oncomplete"))
 				((args ["oncompletetarget"] as GameObject) ?? gameObject).SendMessage ((string)args ["oncomplete"]);
 			return;

@@ -16,7 +16,6 @@ public static class Game
 		ConsoliAds.Instance.rewardedVideoAvailable = false;
 		SoomlaStore.purchasesGoThrough = false;
 		global::Store_Scene.item_Number = 0;
-		Time.timeScale = 1;
 		Host.Start (("Splash", Scenes.Splash), ("MainMenu", Scenes.MainMenu), ("Egg_Fried", Scenes.Egg_Fried),
 			("Making_Bread", Scenes.Making_Bread), ("Making_Dough", Making_Dough), ("Select_Plates", Select_Plates),
 			("Making_Shake", Making_Shake), ("Shake_Add_In_Glass", Shake_Add_In_Glass), ("Final_Scene", Final_Scene),

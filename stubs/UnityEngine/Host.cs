@@ -197,10 +197,10 @@ namespace UnityEngine
 		/// </summary>
 		internal static GameObject Hit ()
 		{
-			Vector3 p = Camera.main.ScreenToWorldPoint (pointer);
-			GameObject hit = null;
 			if (pointer.x < 0 || pointer.x > Screen.width || pointer.y < 0 || pointer.y > Screen.height)
 				return null;
+			Vector3 p = Camera.main.ScreenToWorldPoint (pointer);
+			GameObject hit = null;
 			foreach (GameObject g in objects) {
 				Collider c = g.GetComponent<Collider> ();
 				if (c == null || !c.enabled || !g.activeInHierarchy)
@@ -317,7 +317,10 @@ namespace UnityEngine
 			routines.RemoveAll (r => r.owner == b);
 		}
 
-		static void Kill (Object o)
+		/// <summary>
+		/// Destroys the object or component now.
+		/// </summary>
+		internal static void Kill (Object o)
 		{
 			if (o == null || o.destroyed)
 				return;
