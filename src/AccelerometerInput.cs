@@ -31,15 +31,14 @@ public class AccelerometerInput : MonoBehaviour
 		}
 		if(isVertical)
 		{
-			if(gameObject.transform.position.y > minY)
+			// A tilt down moves the object only above minY, a tilt up only below maxY.
+			if(gameObject.transform.position.y > minY && Input.acceleration.y < 0)
 			{
-				// Both checks can pass, so between minY and maxY the tilt is applied twice per
-				// frame, and it is not scaled by deltaTime.
-				transform.Translate(0,Input.acceleration.y ,-Input.acceleration.z);
+				transform.Translate(0,Input.acceleration.y * Time.deltaTime * speed ,-Input.acceleration.z * Time.deltaTime * speed);
 			}
-			if(gameObject.transform.position.y < maxY)
+			if(gameObject.transform.position.y < maxY && Input.acceleration.y > 0)
 			{
-				transform.Translate(0,Input.acceleration.y ,-Input.acceleration.z);
+				transform.Translate(0,Input.acceleration.y * Time.deltaTime * speed ,-Input.acceleration.z * Time.deltaTime * speed);
 			}
 		}
 	}

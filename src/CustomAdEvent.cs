@@ -29,8 +29,7 @@ public class CustomAdEvent : MonoBehaviour
 		{
 			ad.SetActive(false);
 		}
-		// Gives only 1 or 2, so ads and urls need at least three entries.
-		randomNum = Random.Range(1, 3);
+		randomNum = Random.Range(0, ads.Count);
 		ads[randomNum].SetActive(true);
 	}
 }

@@ -14,6 +14,7 @@ public class DragToy : MonoBehaviour
 	public static Vector2 setPosOnUP;
 	private Vector3 screenPoint;
 	private Vector3 offset;
+	private Transform[] detachedChildren;
 	
 	void OnMouseDown() {
   		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
@@ -109,8 +110,11 @@ public class DragToy : MonoBehaviour
 			if(rtoy != null) {
 				if(transform.name == rtoy.transform.name) {
 					// Stops any running tween and detaches children so they do not move or scale
-					// with the dragged toy.
+					// with the dragged toy; they are attached again on release.
 					iTween.Stop(gameObject);
+					detachedChildren = new Transform[transform.childCount];
+					for(int c = 0; c < detachedChildren.Length; c++)
+						detachedChildren[c] = transform.GetChild(c);
 					transform.DetachChildren();
 					transform.GetComponent<Renderer>().sortingOrder = 23;
 					gameObject.transform.localScale  = new Vector2(0.7f,0.7f);
@@ -179,6 +183,8 @@ public class DragToy : MonoBehaviour
 				if(transform.name == rtoy.transform.name) {
 									gameObject.transform.localScale  = new Vector2(1f,1f);
 									transform.GetComponent<Renderer>().sortingOrder = 1;
+									foreach(Transform child in detachedChildren)
+										child.SetParent(transform);
 									 
 									
 				}

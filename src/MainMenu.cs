@@ -61,8 +61,9 @@ public class MainMenu : MonoBehaviour
         iTween.MoveTo(GameObject.Find("exitDialog"),iTween.Hash("x", 0, "time", 1, "easeType", iTween.EaseType.easeInOutElastic));
         yield return new WaitForSeconds(1);
         // The clock is frozen only after the 1 s slide, since iTween cannot animate at time scale
-        // 0.
-        Time.timeScale = 0;
+        // 0, and only if the dialog was not dismissed meanwhile.
+        if (dialogAppear)
+            Time.timeScale = 0;
 
     }
 

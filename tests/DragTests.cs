@@ -53,6 +53,21 @@ public class DragTests
 		Assert.Equal (1, toy.transform.localScale.x);
 		Assert.Equal (10, toy.GetComponent<Renderer> ().sortingOrder);
 		Assert.Equal (11, part.GetComponent<Renderer> ().sortingOrder);
+		GameObject rToy = Game.Sprite ("rToy1", -2, 1, 0);
+		rToy.AddComponent<DragToy> ();
+		GameObject guide = Game.Sprite ("guide", -2, 1, 0, rToy);
+		GameObject btoyy = Game.Sprite ("btoyy1", 2, -2, 0);
+		btoyy.AddComponent<DragToy> ();
+		btoyy.tag = "1";
+		Drag (-2, 1, -2, -1);
+		AssertAt (guide, -2, 1);
+		Host.Release ();
+		Host.Frame ();
+		Drag (2, -2, 0, -3);
+		Assert.Equal (1, guide.GetComponent<tk2dSprite> ().color.a);
+		Host.Release ();
+		Host.Frame ();
+		Assert.Equal (0, guide.GetComponent<tk2dSprite> ().color.a);
 	}
 
 	[Fact]

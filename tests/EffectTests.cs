@@ -188,7 +188,7 @@ public class EffectTests
 	}
 
 	[Fact]
-	public void AccelerometerInput_moves_the_object_with_the_tilt_inside_its_range_and_drifts_it_back_from_outside ()
+	public void AccelerometerInput_moves_the_object_with_the_tilt_inside_its_range_drifts_it_back_from_outside_and_keeps_it_within_its_vertical_range ()
 	{
 		Game.Start ();
 		AccelerometerInput input = Make ("tilted").AddComponent<AccelerometerInput> ();
@@ -202,6 +202,18 @@ public class EffectTests
 		input.transform.position = new Vector2 (3, 0);
 		Host.Run (1);
 		Near (2.5f, input.transform.position.x);
+		input.isHorizontal = false;
+		input.isVertical = true;
+		input.minY = -1;
+		input.maxY = 1;
+		Host.Tilt (new Vector3 (0, 0.25f, 0));
+		Host.Run (1);
+		Near (0.5f, input.transform.position.y);
+		Host.Run (2);
+		Near (1, input.transform.position.y, 0.05f);
+		Host.Tilt (new Vector3 (0, -0.25f, 0));
+		Host.Run (1);
+		Near (0.5f, input.transform.position.y, 0.05f);
 	}
 
 	[Fact]
@@ -213,7 +225,7 @@ public class EffectTests
 		banners.urls = new System.Collections.Generic.List<string> { "https://example.com/0", "https://example.com/1", "https://example.com/2" };
 		Host.Run (5.1f);
 		int shown = banners.ads.FindIndex (ad => ad.activeSelf);
-		Assert.InRange (shown, 1, 2);
+		Assert.InRange (shown, 0, 2);
 		Assert.Single (banners.ads, ad => ad.activeSelf);
 		banners.gameObject.SendMessage ("onAdClick");
 		Assert.Contains ("OpenURL https://example.com/" + shown, Host.Log);
