@@ -126,11 +126,10 @@ public class Making_Bread : MonoBehaviour
 
 
 	void WatchRewardedVideo(){
-        // Ad slot 9 is the rewarded video; when none is loaded the dialog switches to the failure
-        // sprite.
-        if (ConsoliAds.Instance.IsAdAvailable(9))
+        // When no rewarded video is loaded the dialog switches to the failure sprite.
+        if (ConsoliAds.Instance.IsAdAvailable(AdType.REWARDED))
         {
-            ConsoliAds.Instance.ShowAd(9);
+            ConsoliAds.Instance.ShowAd(AdType.REWARDED);
         }
         else
         {
