@@ -96,22 +96,22 @@ public class Final_Scene : MonoBehaviour {
                 yield return new WaitForSeconds(0.1f);
                 // The button itself is cloned, made draggable, stripped of its click handler and
                 // drawn above the scene at sorting order 100; each pick adds another copy.
-                GameObject Rect = (GameObject)Instantiate(gm);
-                Rect.AddComponent<DragShake>();
-                Rect.GetComponent<tk2dButton>().enabled = false;
-                Rect.GetComponent<Renderer>().sortingOrder = 100;
-                Rect.transform.SetParent(GameObject.Find("Clone_Obj").transform);
+                GameObject sideOrder = (GameObject)Instantiate(gm);
+                sideOrder.AddComponent<DragShake>();
+                sideOrder.GetComponent<tk2dButton>().enabled = false;
+                sideOrder.GetComponent<Renderer>().sortingOrder = 100;
+                sideOrder.transform.SetParent(GameObject.Find("Clone_Obj").transform);
                 Side_Order_Selection.SetActive(false);
             }
 		}
 		else{
 			Partical_Play();
 			yield return new WaitForSeconds(0.1f);	
-			GameObject Rect = (GameObject)Instantiate(gm);
-			Rect.AddComponent<DragShake>();
-			Rect.GetComponent<tk2dButton>(). enabled = false;
-			Rect.GetComponent<Renderer>().sortingOrder = 100;
-			Rect.transform.SetParent(GameObject.Find("Clone_Obj").transform);
+			GameObject sideOrder = (GameObject)Instantiate(gm);
+			sideOrder.AddComponent<DragShake>();
+			sideOrder.GetComponent<tk2dButton>(). enabled = false;
+			sideOrder.GetComponent<Renderer>().sortingOrder = 100;
+			sideOrder.transform.SetParent(GameObject.Find("Clone_Obj").transform);
 			Side_Order_Selection.SetActive (false);
 		}
 

@@ -9,7 +9,7 @@ public class ZoomInOut : MonoBehaviour {
 	
 	void Start () {
 	
-        StartCoroutine(fun1());
+        StartCoroutine(stretchWide());
 
 	}
 	
@@ -17,7 +17,7 @@ public class ZoomInOut : MonoBehaviour {
 	void Update () {
 	
 	}
-    IEnumerator fun1()
+    IEnumerator stretchWide()
     {
         // Squash and stretch: x grows while y shrinks, then they swap. For example, x=0.1 and
         // y=0.1 go from (1.1, 0.9) to (0.9, 1.1).
@@ -28,18 +28,18 @@ public class ZoomInOut : MonoBehaviour {
 
         // Each half starts the other, so the two coroutines alternate for as long as the object is
         // active.
-        StartCoroutine(fun2());
+        StartCoroutine(stretchTall());
 
     }
 
-    IEnumerator fun2()
+    IEnumerator stretchTall()
     {
         iTween.ScaleTo(this.gameObject, 
             iTween.Hash("x", 1f - x, "y", 1f + y, "time", time, "easeType", iTween.EaseType.linear));
 
         yield return new WaitForSeconds(time);
 
-        StartCoroutine(fun1());
+        StartCoroutine(stretchWide());
 
     }
 
