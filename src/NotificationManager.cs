@@ -25,18 +25,15 @@ public class NotificationManager : MonoBehaviour
 	
     int getSecondFromHour (int hour)
     {
-        hour = hour * 3600;
-		return hour;
+        return hour * 3600;
     }
     int getSecondFromDay (int day)
     {
-        day = (24 * day) * 3600;
-        return day;
+        return (24 * day) * 3600;
     }
     int getSecondFromMinute (int minutes)
     {
-        minutes = minutes * 60;
-        return minutes;
+        return minutes * 60;
     }
     /// <summary>
     /// Total delay in seconds. For example, day=1, hours=2 and min=30 give 86400+7200+1800 = 95400.
@@ -44,8 +41,7 @@ public class NotificationManager : MonoBehaviour
     /// </summary>
     int getTime (FireNotifcations notif)
     {
-        int hours = getSecondFromDay (notif.day) + getSecondFromHour (notif.hours) + getSecondFromMinute (notif.min);
-        return hours;
+        return getSecondFromDay (notif.day) + getSecondFromHour (notif.hours) + getSecondFromMinute (notif.min);
     }
 }
 
